@@ -3,6 +3,10 @@ using System.Collections.Generic;
 
 public partial class RMScript : RandomMap {
 
+    private void AddDPSHandlers(bool bIsRepeat, bool bIsElite, bool bIsLegendary, int nTeam) {
+        AddSpecialEnemyBoosts(bIsElite, bIsLegendary, nTeam, bIsRepeat);
+    }
+
     private void AddSpecialEnemyBoosts(bool bIsElite, bool bIsLegendary, int nTeam, bool upgradeTech) {
         // The loop starts at 1 and stops before cNumberPlayers, so player 0 is never boosted. Only
         // AI players on nTeam are changed.
@@ -377,6 +381,19 @@ public partial class RMScript : RandomMap {
 
     private Class playerGroupingClass = new Class("player Grouping");
     private string m_PopupTextResourceBonus = "{61954}";
+
+    private bool _bIsLegendary;
+    private bool _bIsRepeat;
+    private bool _bIsElite;
+    private bool _isMapCoop;
+    private int _mainPlayerId;
+    private int _coopPlayerId;
+
+    /// <summary>
+    /// Wave N starts at StartDelay + (N-1)*WaveInterval, so the first wave starts at once.
+    /// </summary>
+    private float StartDelay = 0f;
+    private float WaveInterval = 120f;
 
     /// <summary>
     /// The CT and CH trigger counters both start at 1001, so the numbers they generate do not clash
