@@ -45,4 +45,46 @@ public class MapTests {
             $"ModifyDamage(0, NuggetGuardian, Melee, 0, {melee}, {melee}, {melee})",
             $"ModifyDamage(0, NuggetGuardian, Ranged, 0, {ranged}, {ranged}, {ranged})" }, guardian);
     }
+
+    // Issue 3: waves and win conditions. Player3 stands at 300,50; Quest_Area_A at 0,300.
+    [Fact]
+    public void SetupWaves_SoloAgainstCoop() {
+        foreach (RMScript solo in new[] { Run(), Run("CoopPlayerID=3") }) {
+            Trigger win = solo.Triggers.Single(t => t.Name == "UtilsAH_ATTACK_COMPLETE_1");
+            Assert.Equal(new[] { "PlayerUnitCount(1, LogicalTypeNeededForVictory, ==, 0)" }, win.Conditions);
+            Assert.Equal(new[] { "QuestVarSet(ATTACK_COMPLETE, 1)" }, win.Effects);
+            Assert.Equal(new[] { "PlayerUnitCount(4, In_Bldg_Wonder, ==, 0)" }, solo.Triggers.Single(t => t.Name == "UtilsAH_ATTACK_COMPLETE_2").Conditions);
+            Assert.Equal(new[] { "Timer(840)", "QuestVarCheck(ATTACK_COMPLETE, ==, 0)" }, solo.Triggers.Single(t => t.Name == "WAVE_8").Conditions);
+            Assert.Equal(2, solo.Triggers.Count(t => t.Effects.Any(e => e.StartsWith("CreateUnits(2, In_Shp_Vimana, 1,")) && t.Conditions[0] is "Timer(0)" or "Timer(10)"));
+            Assert.DoesNotContain(solo.Triggers.SelectMany(t => t.Effects), e => e.Contains("300,50) after"));
+        }
+        Assert.Contains("SetPopCost(2, In_Shp_Fireship, 0)", Run().Triggers.SelectMany(t => t.Effects));
+
+        RMScript coop = Run("CoopPlayerID=3", "P3=0,human,1");
+        Assert.Equal(2, coop.Triggers.Single(t => t.Name == "UtilsAH_ATTACK_COMPLETE_1").Conditions.Count);
+        Assert.Equal(1, coop.Triggers.Count(t => t.Effects.Any(e => e.StartsWith("CreateUnits(2, In_Shp_Vimana, 1,")) && t.Conditions[0] is "Timer(0)" or "Timer(10)"));
+        Assert.Contains(coop.Triggers.SelectMany(t => t.Effects), e => e.Contains("300,50) after(2)"));
+    }
+
+    [Fact]
+    public void SpawnWave_GroupsFollowTheIntervalAndRotateTheLists() {
+        // Naval wave 9 (solo): 6 groups from 960 s, 30 s apart, over the 4 coast areas C, D, E, F.
+        List<Trigger> groups = Run().Triggers.Where(t => t.Effects.Any(e => e.StartsWith("CreateUnits(2, In_Shp_Fireship, 8,"))).ToList();
+        Assert.Equal(new[] { "Timer(960)", "Timer(990)", "Timer(1020)", "Timer(1050)", "Timer(1080)", "Timer(1110)" }, groups.Select(t => t.Conditions.Single()));
+        Assert.Equal(new[] { "100,300", "150,300", "200,300", "250,300", "100,300", "150,300" }, groups.Select(t => t.Effects[0].Split(", ")[3]));
+        Assert.All(groups, t => Assert.Equal(new[] {
+            $"CreateUnits(2, In_Shp_Vimana, 8, {t.Effects[0].Split(", ")[3]}, {t.Name})",
+            $"CreateUnits(2, In_Shp_Fireship, 8, {t.Effects[0].Split(", ")[3]}, {t.Name})",
+            $"AttackMoveGroup({t.Name}, 0,300) after(2)" }, t.Effects));
+    }
+
+    [Fact]
+    public void MissingArea_IsReportedAndGivesAnEmptyLocation() {
+        RMScript map = Program.Load(new string[0]);
+        map.ScenarioAreas.Remove("Quest_Area_B");
+        map.Main();
+        Assert.Contains(map.InfoLines, l => l.Contains("Quest_Area_B"));
+        Assert.Contains(map.Triggers.SelectMany(t => t.Effects), e => e.StartsWith("CreateUnits(2, In_Sie_Ram, 3, , "));
+        Assert.Equal(("Done.", 1.0f), map.StatusTexts.Last());
+    }
 }
