@@ -87,4 +87,41 @@ public class MapTests {
         Assert.Contains(map.Triggers.SelectMany(t => t.Effects), e => e.StartsWith("CreateUnits(2, In_Sie_Ram, 3, , "));
         Assert.Equal(("Done.", 1.0f), map.StatusTexts.Last());
     }
+
+    // Issue 4: enemy difficulty boosts, for the AI players of team 1 only.
+    [Fact]
+    public void Boosts_ReachOnlyTheAIsOfTeamOne() {
+        List<string> boosts = Effects(Run(), "UtilsCT_").Where(e => e.Contains("_Bldg_")).ToList();
+        Assert.Equal(new[] { "ModifyHitpoints(2, In_Bldg_Fortress, 15000, 0)", "ModifyHitpoints(4, In_Bldg_Fortress, 15000, 0)" }, boosts);
+
+        boosts = Effects(Run("P4=1,human,8", "P3=0,ai,5"), "UtilsCT_").Where(e => e.Contains("_Bldg_")).ToList();
+        Assert.Equal(new[] { "ModifyHitpoints(2, In_Bldg_Fortress, 15000, 0)" }, boosts);
+    }
+
+    [Theory]
+    [InlineData("bIsELITE=false", new[] { "Timer(480)", "Timer(900)", "Timer(1200)", "Timer(1800)" }, false)]
+    [InlineData("bIsELITE=true", new[] { "Timer(480)", "Timer(900)", "Timer(1200)", "Timer(1800)" }, true)]
+    [InlineData("IsLEGENDARY=true", new[] { "Timer(240)", "Timer(450)", "Timer(600)", "Timer(900)" }, true)]
+    public void Boosts_FollowTheDifficulty(string difficulty, string[] upgradeTimes, bool age4Defences) {
+        RMScript map = Run("IsREPEAT=true", difficulty, "P4=1,ai,5");
+        List<Trigger> upgrades = map.Triggers.Where(t => t.Name.StartsWith("UtilsCH_UpgradeTech_") && t.Effects[0].StartsWith("SetTechStatus(2,")).ToList();
+        Assert.Equal(upgradeTimes, upgrades.Select(t => t.Conditions.Single()));
+        Assert.Equal(new[] { 53, 57, 54, 58, 268, 59, 302, 302 }.Select(id => $"SetTechStatus(2, {id}, 2)"), upgrades.Last().Effects);
+        Assert.Equal(age4Defences, map.Triggers.Any(t => t.Name == "p2setWallsAndTowersToAge4"));
+        if (age4Defences) {
+            Assert.Equal(new[] { 53, 1502, 54, 1503, 268, 1504, 302, 302 }.Select(id => $"SetTechStatus(4, {id}, 2)"), map.Triggers.Single(t => t.Name == "p4setWallsAndTowersToAge4").Effects);
+        }
+        bool legendary = difficulty == "IsLEGENDARY=true";
+        Assert.Equal(legendary, Effects(map, "UtilsCT_").Contains("ModifyHitpoints(2, In_Bldg_GuardTower, 5000, 0)"));
+        Assert.Equal(legendary, Effects(map, "UtilsCT_").Contains("ModifyDamage(4, Ba_Bldg_Fortress, Ranged, 0, 0.5, 0.5, 0.5)"));
+    }
+
+    [Fact]
+    public void WallsAndTowersToAgeS_WinsOverDifficultyAndHasCivFiveTowers() {
+        RMScript map = Run("SetWallsAndTowersToAgeS=true", "bIsELITE=true", "P4=1,ai,5");
+        Assert.DoesNotContain(map.Triggers, t => t.Name.EndsWith("setWallsAndTowersToAge4"));
+        Assert.Equal(new[] { 53, 54, 268, 57, 58, 59, 302 }.Select(id => $"SetTechStatus(2, {id}, 2)"), map.Triggers.Single(t => t.Name == "p2setWallsAndTowersToAgeS").Effects);
+        Assert.Equal(new[] { 53, 54, 268, 1502, 1503, 1504, 302 }.Select(id => $"SetTechStatus(4, {id}, 2)"), map.Triggers.Single(t => t.Name == "p4setWallsAndTowersToAgeS").Effects);
+        Assert.Contains(Run("SetWallsAndTowersToAgeS=true").Triggers, t => t.Name == "p2setWallsAndTowersToAgeS");
+    }
 }
