@@ -37,8 +37,8 @@ public partial class RMScript : RandomMap {
                 // Both the wall and tower techs are activated for every age from 1 to 4, so the
                 // defences reach age 4 at once instead of being researched.
                 for (int age = 1; age <= 4; age++) {
-                    TriggerEffect_SetTechStatus(iLoop, UtilsCH_GetMiscTechByTypeAndAge(iLoop, MiscTechType.TechWAL, age), 2);
-                    TriggerEffect_SetTechStatus(iLoop, UtilsCH_GetMiscTechByTypeAndAge(iLoop, MiscTechType.TechTOW, age), 2);
+                    TriggerEffect_SetTechStatus(iLoop, UtilsCH_GetMiscTechByTypeAndAge(iLoop, MiscTechType.TechWAL, age), m_TechStatusActive);
+                    TriggerEffect_SetTechStatus(iLoop, UtilsCH_GetMiscTechByTypeAndAge(iLoop, MiscTechType.TechTOW, age), m_TechStatusActive);
                 }
             }
             if (upgradeTech == true) {
@@ -77,19 +77,19 @@ public partial class RMScript : RandomMap {
     /// </summary>
     private void SetWallsAndTowersToAgeS(int playerId) {
         CreateTrigger("p" + playerId + "setWallsAndTowersToAgeS", true, true);
-        TriggerEffect_SetTechStatus(playerId, 53, 2);
-        TriggerEffect_SetTechStatus(playerId, 54, 2);
-        TriggerEffect_SetTechStatus(playerId, 268, 2);
+        TriggerEffect_SetTechStatus(playerId, 53, m_TechStatusActive);
+        TriggerEffect_SetTechStatus(playerId, 54, m_TechStatusActive);
+        TriggerEffect_SetTechStatus(playerId, 268, m_TechStatusActive);
         if (UtilsCH_IsCivMatching(playerId, 5)) {
-            TriggerEffect_SetTechStatus(playerId, 1502, 2);
-            TriggerEffect_SetTechStatus(playerId, 1503, 2);
-            TriggerEffect_SetTechStatus(playerId, 1504, 2);
-            TriggerEffect_SetTechStatus(playerId, 302, 2);
+            TriggerEffect_SetTechStatus(playerId, 1502, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 1503, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 1504, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 302, m_TechStatusActive);
         } else {
-            TriggerEffect_SetTechStatus(playerId, 57, 2);
-            TriggerEffect_SetTechStatus(playerId, 58, 2);
-            TriggerEffect_SetTechStatus(playerId, 59, 2);
-            TriggerEffect_SetTechStatus(playerId, 302, 2);
+            TriggerEffect_SetTechStatus(playerId, 57, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 58, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 59, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 302, m_TechStatusActive);
         }
     }
 
@@ -115,7 +115,7 @@ public partial class RMScript : RandomMap {
             if (UtilsCH_IsCivMatching(playerId, 2) || (age == 2 && UtilsCH_IsCivMatching(playerId, 5))) {
                 break;
             }
-            TriggerEffect_SetTechStatus(playerId, UtilsCH_GetAgeTechID(playerId, i), 2);
+            TriggerEffect_SetTechStatus(playerId, UtilsCH_GetAgeTechID(playerId, i), m_TechStatusActive);
         }
     }
 
@@ -402,8 +402,7 @@ public partial class RMScript : RandomMap {
     private int m_CurrentCTTriggerIndex = 1001;
     private int m_CurrentCHTriggerIndex = 1001;
     /// <summary>
-    /// Status 2 marks a tech as active and 1 as obtainable. The literal 2 used in the SetTechStatus
-    /// calls above means active.
+    /// Status 2 marks a tech as active and 1 as obtainable.
     /// </summary>
     private int m_TechStatusActive = 2;
     private int m_TechStatusObtainable = 1;
