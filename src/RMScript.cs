@@ -56,17 +56,12 @@ public partial class RMScript : RandomMap {
                     tech4Time = 900f;
                 }
 
-                TechLevelSet tTechLevels1 = new TechLevelSet(1);
-                TechLevelSet tTechLevels2 = new TechLevelSet(2);
-                TechLevelSet tTechLevels3 = new TechLevelSet(3);
-                TechLevelSet tTechLevels4 = new TechLevelSet(4);
-
                 // All four upgrades are scheduled from game start, and each age has its own
                 // absolute time. They are not chained one after another.
-                UtilsCH_UpgradeTech(iLoop, tTechLevels1, tech1Time, true);  // Age 0 to 1
-                UtilsCH_UpgradeTech(iLoop, tTechLevels2, tech2Time, true);  // Age 0 to 2
-                UtilsCH_UpgradeTech(iLoop, tTechLevels3, tech3Time, true);  // Age 0 to 3
-                 UtilsCH_UpgradeTech(iLoop, tTechLevels4, tech4Time, true);  // Age 0 to 4
+                UtilsCH_UpgradeTech(iLoop, new TechLevelSet(1), tech1Time, true);  // Age 0 to 1
+                UtilsCH_UpgradeTech(iLoop, new TechLevelSet(2), tech2Time, true);  // Age 0 to 2
+                UtilsCH_UpgradeTech(iLoop, new TechLevelSet(3), tech3Time, true);  // Age 0 to 3
+                UtilsCH_UpgradeTech(iLoop, new TechLevelSet(4), tech4Time, true);  // Age 0 to 4
             }
 
         }
@@ -99,8 +94,7 @@ public partial class RMScript : RandomMap {
     /// </summary>
     private void ForcePlayerAgeUp(int playerId, int age, bool upgradeTech) {
         if (upgradeTech) {
-            TechLevelSet tTechLevels = new TechLevelSet(age);
-            UtilsCH_UpgradeTech(playerId, tTechLevels, 0f);
+            UtilsCH_UpgradeTech(playerId, new TechLevelSet(age), 0f);
         }
         if (age < 1) {
             return;
@@ -239,10 +233,8 @@ public partial class RMScript : RandomMap {
         // attack, whatever happens to the human players.
         TriggerCondition_PlayerUnitCount(4, "In_Bldg_Wonder", "==", 0);
 
-        int index;
-
         // wave change paces
-        for (index = 1; index <= 9; index++) {
+        for (int index = 1; index <= 9; index++) {
             CreateTrigger("WAVE_" + index);
             // Wave N fires at StartDelay + (N-1)*WaveInterval, and the spawn loop below uses the
             // same formula, so WAVECOUNT changes exactly when that wave's ships start. For
