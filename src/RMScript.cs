@@ -10,35 +10,35 @@ public partial class RMScript : RandomMap {
     private void AddSpecialEnemyBoosts(bool bIsElite, bool bIsLegendary, int nTeam, bool upgradeTech) {
         // The loop starts at 1 and stops before cNumberPlayers, so player 0 is never boosted. Only
         // AI players on nTeam are changed.
-        for (int iLoop = 1; iLoop < cNumberPlayers; iLoop++) {
-            if (GetPlayerTeam(iLoop) != nTeam || IsPlayerHuman(iLoop) == true) {
+        for (int playerId = 1; playerId < cNumberPlayers; playerId++) {
+            if (GetPlayerTeam(playerId) != nTeam || IsPlayerHuman(playerId) == true) {
                 continue;
             }
 
             // The fortress gets the flat health bonus at every difficulty. The damage bonus below
             // is added only on Legendary.
-            UtilsCT_ModifyUnitHealth(iLoop, UtilsCH_GetFortress(iLoop), 15000f, 0f); // Add 15,000 to fortress
+            UtilsCT_ModifyUnitHealth(playerId, UtilsCH_GetFortress(playerId), 15000f, 0f); // Add 15,000 to fortress
             if (bIsLegendary == true) {
-                 UtilsCT_ModifyUnitRangedDPS(iLoop, UtilsCH_GetFortress(iLoop), 0f, 0.50f, 0.50f, 0.50f); // 50% more Dmg for Legendary Only
+                 UtilsCT_ModifyUnitRangedDPS(playerId, UtilsCH_GetFortress(playerId), 0f, 0.50f, 0.50f, 0.50f); // 50% more Dmg for Legendary Only
             }
             if (bIsLegendary == true) { // Only do for Legendary.
 
-                UtilsCT_ModifyUnitHealth(iLoop, UtilsCH_GetGuardtower(iLoop), 5000f, 0f); // Add 5,000 towers for Legendary Only
-                UtilsCT_ModifyUnitRangedDPS(iLoop, UtilsCH_GetGuardtower(iLoop), 0f, 0.50f, 0.50f, 0.50f); // 50% more Dmg for Legendary Only
+                UtilsCT_ModifyUnitHealth(playerId, UtilsCH_GetGuardtower(playerId), 5000f, 0f); // Add 5,000 towers for Legendary Only
+                UtilsCT_ModifyUnitRangedDPS(playerId, UtilsCH_GetGuardtower(playerId), 0f, 0.50f, 0.50f, 0.50f); // 50% more Dmg for Legendary Only
             }
             // The scenario variable takes priority over difficulty. When it is set, the fixed Age
             // S tech list is applied even on normal difficulty, and the age 1-4 loop is skipped.
             if (VariableGet("SetWallsAndTowersToAgeS", false) == true) {
-                SetWallsAndTowersToAgeS(iLoop);
+                SetWallsAndTowersToAgeS(playerId);
             } else if (bIsElite == true || bIsLegendary == true) {
                 // The name carries the player id so each AI gets its own trigger. Reusing one name
                 // for several players could let the triggers collide.
-                CreateTrigger("p" + iLoop + "setWallsAndTowersToAge4", true, true);
+                CreateTrigger("p" + playerId + "setWallsAndTowersToAge4", true, true);
                 // Both the wall and tower techs are activated for every age from 1 to 4, so the
                 // defences reach age 4 at once instead of being researched.
                 for (int age = 1; age <= 4; age++) {
-                    TriggerEffect_SetTechStatus(iLoop, UtilsCH_GetMiscTechByTypeAndAge(iLoop, MiscTechType.TechWAL, age), m_TechStatusActive);
-                    TriggerEffect_SetTechStatus(iLoop, UtilsCH_GetMiscTechByTypeAndAge(iLoop, MiscTechType.TechTOW, age), m_TechStatusActive);
+                    TriggerEffect_SetTechStatus(playerId, UtilsCH_GetMiscTechByTypeAndAge(playerId, MiscTechType.TechWAL, age), m_TechStatusActive);
+                    TriggerEffect_SetTechStatus(playerId, UtilsCH_GetMiscTechByTypeAndAge(playerId, MiscTechType.TechTOW, age), m_TechStatusActive);
                 }
             }
             if (upgradeTech == true) {
@@ -58,10 +58,10 @@ public partial class RMScript : RandomMap {
 
                 // All four upgrades are scheduled from game start, and each age has its own
                 // absolute time. They are not chained one after another.
-                UtilsCH_UpgradeTech(iLoop, new TechLevelSet(1), tech1Time, true);  // Age 0 to 1
-                UtilsCH_UpgradeTech(iLoop, new TechLevelSet(2), tech2Time, true);  // Age 0 to 2
-                UtilsCH_UpgradeTech(iLoop, new TechLevelSet(3), tech3Time, true);  // Age 0 to 3
-                UtilsCH_UpgradeTech(iLoop, new TechLevelSet(4), tech4Time, true);  // Age 0 to 4
+                UtilsCH_UpgradeTech(playerId, new TechLevelSet(1), tech1Time, true);  // Age 0 to 1
+                UtilsCH_UpgradeTech(playerId, new TechLevelSet(2), tech2Time, true);  // Age 0 to 2
+                UtilsCH_UpgradeTech(playerId, new TechLevelSet(3), tech3Time, true);  // Age 0 to 3
+                UtilsCH_UpgradeTech(playerId, new TechLevelSet(4), tech4Time, true);  // Age 0 to 4
             }
 
         }
