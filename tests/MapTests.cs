@@ -12,7 +12,7 @@ public class MapTests {
     private static List<string> Effects(RMScript map, string triggerPrefix) =>
         map.Triggers.Where(t => t.Name.StartsWith(triggerPrefix)).SelectMany(t => t.Effects).ToList();
 
-    // Issue 2: the quest map loads.
+    // The quest map loads.
     [Fact]
     public void Main_LoadsTheQuestAndReportsItsSettings() {
         RMScript map = Run();
@@ -46,7 +46,7 @@ public class MapTests {
             $"ModifyDamage(0, NuggetGuardian, Ranged, 0, {ranged}, {ranged}, {ranged})" }, guardian);
     }
 
-    // Issue 3: waves and win conditions. Player3 stands at 300,50; Quest_Area_A at 0,300.
+    // Waves and win conditions. Player3 stands at 300,50; Quest_Area_A at 0,300.
     [Fact]
     public void SetupWaves_SoloAgainstCoop() {
         foreach (RMScript solo in new[] { Run(), Run("CoopPlayerID=3") }) {
@@ -88,7 +88,7 @@ public class MapTests {
         Assert.Equal(("Done.", 1.0f), map.StatusTexts.Last());
     }
 
-    // Issue 4: enemy difficulty boosts, for the AI players of team 1 only.
+    // Enemy difficulty boosts, for the AI players of team 1 only.
     [Fact]
     public void Boosts_ReachOnlyTheAIsOfTeamOne() {
         List<string> boosts = Effects(Run(), "UtilsCT_").Where(e => e.Contains("_Bldg_")).ToList();
